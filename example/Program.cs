@@ -1,7 +1,7 @@
 // Does the engine's part for the game's scripts on the stand-in in stubs/UnityEngine: loads the
 // game's scene and passes a player's commands to it, one a line from standard input:
-//   tap      taps the current "Point" target
-//   bonus    taps a bonus target
+//   tap      taps the current "Point" target, then lets 0.1 s pass
+//   bonus    taps a bonus target, then lets 0.1 s pass
 //   wait S   lets S seconds of game time pass
 // At the end of the input the round runs to its end.
 using System;
@@ -26,8 +26,9 @@ while ((line = Console.ReadLine()) != null)
             Console.WriteLine("nothing to tap");
             continue;
         }
-        target.SendMessage("OnMouseDown");
-        scene.Frame();
+        // A tap takes a frame, and the tenth of a second after it lets a next target come.
+        scene.Frame(() => target.SendMessage("OnMouseDown"));
+        scene.Run(0.1);
     }
     else if (command == "wait" && words.Length == 2
              && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds))
@@ -82,6 +83,7 @@ public static class GameScene
         game.czasstartowy = controllerObject.AddComponent<AudioSource>();
         game.startshoot = controllerObject.AddComponent<AudioSource>();
         game.prefab = new GameObject("Point") { tag = "Point" };
+        game.prefab.AddComponent<Point>().krewefekt = new GameObject("krewefekt");
         game.BonusTime = new GameObject("BonusTime");
         game.BonusTime.AddComponent<BonusTime>().krewefekt = new GameObject("krewefekt");
         game.BonusTime.AddComponent<AudioSource>();

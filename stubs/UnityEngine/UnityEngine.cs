@@ -244,8 +244,8 @@ namespace UnityEngine
 
     /// <summary>
     /// The engine's part of running a scene: loads its objects and runs its frames. Each frame calls
-    /// Start on components that have not started, then Update on all, then resumes the coroutines and
-    /// repeats that are due, then removes what was destroyed.
+    /// Start on components that have not started, then passes the frame's input, then calls Update on
+    /// all, then resumes the coroutines and repeats that are due, then removes what was destroyed.
     /// </summary>
     public class SceneRunner
     {
@@ -274,7 +274,7 @@ namespace UnityEngine
             Running = this;
         }
 
-        public void Frame()
+        public void Frame(Action input = null)
         {
             if (LoadedScene != null)
             {
@@ -290,6 +290,7 @@ namespace UnityEngine
                     Call(behaviour, "Start");
                 }
             }
+            input?.Invoke();
             foreach (MonoBehaviour behaviour in behaviours)
             {
                 Call(behaviour, "Update");
