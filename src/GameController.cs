@@ -286,12 +286,11 @@ public class GameController : MonoBehaviour
                 exp = exp-potrzebnyexp;
                 // The exp needed doubles each level, e.g. 420, 840, 1680.
                 potrzebnyexp = potrzebnyexp + potrzebnyexp;
-                // Random.Range(1,2) with ints only ever gives 1, so a, b and d are always 1 and
-                // every level adds combo time only.
-                float a = (Random.Range(1,2));
+                // a, b and d are each 1 or 2, so a level adds combo, spawn or freeze time.
+                float a = (Random.Range(1,3));
                 if (a == 1)
                 {
-                    float b = (Random.Range(1,2));
+                    float b = (Random.Range(1,3));
                     if (b == 1)
                     {
                         CmboTime();
@@ -303,7 +302,7 @@ public class GameController : MonoBehaviour
                 }
                 else
                 {
-                    float d = (Random.Range(1,2));
+                    float d = (Random.Range(1,3));
                     if (d == 1)
                     {
                         CmboTime();
@@ -463,8 +462,8 @@ public class GameController : MonoBehaviour
     {
      // t is 1 to 19; only 7 or 14 give a time bonus (2 of 19), all others a score bonus.
      t = Random.Range(1,20);   
-     // Values 1 to 8 only, so the ninth spot never gets a bonus.
-     Sspawn = Random.Range(1, 9);
+     // Values 1 to 9, one for each spot.
+     Sspawn = Random.Range(1, 10);
      if (Sspawn == 1)
         {
          xpos = new Vector3(-3, -3,2);

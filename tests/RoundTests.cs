@@ -84,6 +84,17 @@ public class RoundTests
     }
 
     [Fact]
+    public void LevelUpsRaiseEachKindOfUpgrade()
+    {
+        UnityEngine.Random.InitState(1);
+        // Enough exp for twelve levels from 420 needed, doubling each level.
+        var (scene, _) = Load(("czas", 1), ("exp", 2000000));
+        scene.Run(3600);
+        Assert.True(PlayerPrefs.GetFloat("combotimerstaly", 0) > 0.4f);
+        Assert.True(PlayerPrefs.GetFloat("newspawnczasstaly", 0) > 0.75f || PlayerPrefs.GetFloat("freeztime", 0) > 0.25f);
+    }
+
+    [Fact]
     public void Scoretime100AddsPointsAndASecond()
     {
         var (scene, game) = Load();

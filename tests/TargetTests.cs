@@ -48,7 +48,7 @@ public class TargetTests
             game.efekt();
         }
         List<GameObject> bonuses = scene.Objects.Where(o => o.GetComponent<BonusScore>() != null || o.GetComponent<BonusTime>() != null).ToList();
-        Assert.Subset(Spots.ToHashSet(), bonuses.Select(b => b.transform.position).ToHashSet());
+        Assert.Equal(Spots.ToHashSet(), bonuses.Select(b => b.transform.position).ToHashSet());
 
         GameObject scoreBonus = bonuses.First(b => b.GetComponent<BonusScore>() != null);
         Tap(scene, scoreBonus);
