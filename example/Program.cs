@@ -3,7 +3,8 @@
 //   tap      taps the current "Point" target, then lets 0.1 s pass
 //   bonus    taps a bonus target, then lets 0.1 s pass
 //   wait S   lets S seconds of game time pass
-// At the end of the input the round runs to its end.
+// After each it prints the HUD, and during waits each time it changes. At the end of the input
+// the round runs to its end.
 using System;
 using System.Globalization;
 using System.IO;
@@ -12,11 +13,16 @@ using UnityEngine;
 using UnityEngine.UI;
 
 SceneRunner scene = GameScene.Load();
+GameController game = GameObject.FindWithTag("GameController").GetComponent<GameController>();
+Transform looker = scene.Objects.Find(o => o.GetComponent<LookAtPlayer>() != null).transform;
+string shown = null;
+int lines = 0;
 string line;
 while ((line = Console.ReadLine()) != null)
 {
     string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     string command = words.Length > 0 ? words[0] : "";
+    int linesBefore = lines;
     if (command == "tap" || command == "bonus")
     {
         GameObject target = command == "tap" ? GameObject.FindWithTag("Point") : scene.Objects.Find(
@@ -28,29 +34,43 @@ while ((line = Console.ReadLine()) != null)
         }
         // A tap takes a frame, and the tenth of a second after it lets a next target come.
         scene.Frame(() => target.SendMessage("OnMouseDown"));
-        scene.Run(0.1);
+        Show(false);
+        scene.Run(0.1, () => Show(false));
     }
     else if (command == "wait" && words.Length == 2
              && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds))
     {
-        scene.Run(seconds);
+        scene.Run(seconds, () => Show(false));
     }
     else
     {
         Console.WriteLine("unknown");
         continue;
     }
-    GameController game = GameObject.FindWithTag("GameController").GetComponent<GameController>();
-    string Hud(Text text) => text.text?.Trim();
-    GameObject point = GameObject.FindWithTag("Point");
-    Console.WriteLine($"countdown {Hud(game.odliczacText)} | time {Hud(game.timeText)} | score {Hud(game.scoreText)}"
-        + $" | stage {Hud(game.stageText)} | combo {Hud(game.comboText)} | {Hud(game.stageuoText)} | {Hud(game.koniecText)}"
-        + $" | target {point?.transform.position.ToString() ?? "none"}"
-        + $" | facing {scene.Objects.Find(o => o.GetComponent<LookAtPlayer>() != null).transform.forward}");
+    if (lines == linesBefore)
+    {
+        Show(true);
+    }
 }
-scene.Run(3600);
+scene.Run(3600, () => Show(false));
 Console.WriteLine($"scene {scene.LoadedScene}");
 Console.Write(File.ReadAllText("PlayerPrefs.txt"));
+
+// Prints the HUD, the target's spot and the LookAtPlayer object's facing, when they have changed or when always.
+void Show(bool always)
+{
+    string Hud(Text text) => text.text?.Trim();
+    GameObject point = GameObject.FindWithTag("Point");
+    string state = $"countdown {Hud(game.odliczacText)} | time {Hud(game.timeText)} | score {Hud(game.scoreText)}"
+        + $" | stage {Hud(game.stageText)} | combo {Hud(game.comboText)} | {Hud(game.stageuoText)} | {Hud(game.koniecText)}"
+        + $" | target {point?.transform.position.ToString() ?? "none"} | facing {looker.forward}";
+    if (always || state != shown)
+    {
+        Console.WriteLine($"{scene.GameTime,6:F2}s {state}");
+        shown = state;
+        lines++;
+    }
+}
 
 public static class GameScene
 {

@@ -308,12 +308,13 @@ namespace UnityEngine
         }
 
         /// <summary>Runs frames until the given game seconds have passed or the scene has ended.</summary>
-        public void Run(double seconds)
+        public void Run(double seconds, Action afterEachFrame = null)
         {
             double end = GameTime + seconds;
             while (LoadedScene == null && GameTime < end)
             {
                 Frame();
+                afterEachFrame?.Invoke();
             }
         }
 
