@@ -772,13 +772,13 @@ public class GameController : MonoBehaviour
                     expa = expa +beststage*combobest*(level + missionscore);
                     MisjaUkonczona();
             }
-            if ((missionnumber == 2)&&(stage >=missionscore))
+            else if ((missionnumber == 2)&&(stage >=missionscore))
             {
                     score =score +(beststage*combobest)*(level + missionscore);
                     expa = expa +(beststage*combobest)*(level + missionscore);
                     MisjaUkonczona();
             }
-            if ((missionnumber == 1)&&(score >=missionscore))
+            else if ((missionnumber == 1)&&(score >=missionscore))
             {
                     score = score +(level*(beststage*combobest)) + missionscore;
                     expa = expa +(level*(beststage*combobest)) + missionscore;
