@@ -487,7 +487,7 @@ public class GameController : MonoBehaviour
         }
      else if (Sspawn == 6)
         {
-         xpos = new Vector3(-3, -3, 9);
+         xpos = new Vector3(-3, -3, 5);
         }
      else if (Sspawn == 7)
         {
@@ -495,7 +495,7 @@ public class GameController : MonoBehaviour
         }
      else if (Sspawn == 8)
         {
-         xpos = new Vector3(0, -3, 5);
+         xpos = new Vector3(0, -3, 9);
         }
      else if (Sspawn == 9)
         {
@@ -627,7 +627,7 @@ public class GameController : MonoBehaviour
         }
          else if (max == lspawn5)
         {
-            xpos = new Vector3(-3,-3,9);
+            xpos = new Vector3(-3,-3,5);
             lspawn5 = lspawn5+ (Random.Range(1,100));
         }
         else if (max == lspawn6)
@@ -637,7 +637,7 @@ public class GameController : MonoBehaviour
         }
          else if (max == lspawn7)
         {
-            xpos = new Vector3(0,-3,5);
+            xpos = new Vector3(0,-3,9);
             lspawn7 = lspawn7+ (Random.Range(1,100));
         }
          else if (max == lspawn8)

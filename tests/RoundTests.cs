@@ -13,8 +13,8 @@ public class RoundTests
     public static readonly Vector3[] Spots =
     {
         new Vector3(-3, -3, 2), new Vector3(0, -3, 5), new Vector3(-3, -3, 9),
-        new Vector3(0, -3, 2), new Vector3(3, -3, 5), new Vector3(-3, -3, 9),
-        new Vector3(3, -3, 2), new Vector3(0, -3, 5), new Vector3(3, -3, 9),
+        new Vector3(0, -3, 2), new Vector3(3, -3, 5), new Vector3(-3, -3, 5),
+        new Vector3(3, -3, 2), new Vector3(0, -3, 9), new Vector3(3, -3, 9),
     };
 
     /// <summary>Clears PlayerPrefs, saves the given stats and loads the game's scene.</summary>
