@@ -67,11 +67,7 @@ public class TargetTests
     public void ReachedMissionIsRewardedOnceAndReplaced()
     {
         var (scene, _) = Load(("missionnumber", 1), ("missionscore", 2), ("OldMission", 1), ("czas", 5));
-        scene.Run(3.5);
-        Tap(scene, GameObject.FindWithTag("Point"));
-        scene.Run(0.1);
-        Tap(scene, GameObject.FindWithTag("Point"));
-        scene.Run(3600);
+        PlayTwoTapRound(scene);
         Assert.Equal(1, PlayerPrefs.GetFloat("check", 0));
         Assert.Equal(6, PlayerPrefs.GetFloat("czas", 0));
         Assert.Equal(2, PlayerPrefs.GetFloat("missionnumber", 0));
@@ -80,11 +76,16 @@ public class TargetTests
         // but only count in a later game.
         (scene, GameController game) = Load(("missionnumber", 3), ("missionscore", 2), ("OldMission", 3), ("czas", 5));
         game.stagemin = game.stagemax = 1;
-        scene.Run(3.5);
-        Tap(scene, GameObject.FindWithTag("Point"));
-        scene.Run(0.1);
-        Tap(scene, GameObject.FindWithTag("Point"));
-        scene.Run(3600);
+        PlayTwoTapRound(scene);
         Assert.Equal(6, PlayerPrefs.GetFloat("czas", 0));
+
+        static void PlayTwoTapRound(SceneRunner scene)
+        {
+            scene.Run(3.5);
+            Tap(scene, GameObject.FindWithTag("Point"));
+            scene.Run(0.1);
+            Tap(scene, GameObject.FindWithTag("Point"));
+            scene.Run(3600);
+        }
     }
 }
