@@ -599,48 +599,48 @@ public class GameController : MonoBehaviour
         lspawn.Add(lspawn8);
         // The lowest weight wins and that spot gets 1 to 99 more, so spots are spread out but
         // random.
-        float max = Mathf.Min(lspawn.ToArray());
-        if (max == lspawn0)
+        float min = Mathf.Min(lspawn.ToArray());
+        if (min == lspawn0)
         {
             xpos = new Vector3(-3,-3,2);
             lspawn0 = lspawn0+ (Random.Range(1,100));
         }
-         else if (max == lspawn1)
+         else if (min == lspawn1)
         {
             xpos = new Vector3(0,-3,5);
             lspawn1 = lspawn1+ (Random.Range(1,100));
         }
-         else if (max == lspawn2)
+         else if (min == lspawn2)
         {
             xpos = new Vector3(-3,-3,9);
             lspawn2 = lspawn2+ (Random.Range(1,100));
         }
-        else if (max == lspawn3)
+        else if (min == lspawn3)
         {
             xpos = new Vector3(0,-3,2);
             lspawn3 = lspawn3+ (Random.Range(1,100));
         }
-         else if (max == lspawn4)
+         else if (min == lspawn4)
         {
             xpos = new Vector3(3,-3,5);
             lspawn4 = lspawn4+ (Random.Range(1,100));
         }
-         else if (max == lspawn5)
+         else if (min == lspawn5)
         {
             xpos = new Vector3(-3,-3,5);
             lspawn5 = lspawn5+ (Random.Range(1,100));
         }
-        else if (max == lspawn6)
+        else if (min == lspawn6)
         {
             xpos = new Vector3(3,-3,2);
             lspawn6 = lspawn6+ (Random.Range(1,100));
         }
-         else if (max == lspawn7)
+         else if (min == lspawn7)
         {
             xpos = new Vector3(0,-3,9);
             lspawn7 = lspawn7+ (Random.Range(1,100));
         }
-         else if (max == lspawn8)
+         else if (min == lspawn8)
         {
             xpos = new Vector3(3,-3,9);
             lspawn8 = lspawn8+ (Random.Range(1,100));
