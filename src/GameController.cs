@@ -25,7 +25,7 @@ public class GameController : MonoBehaviour
     public float timeshow;
     public float score;
     /// <summary>
-    /// Start overwrites this with time1, the saved upgraded starting time.
+    /// Start overwrites this with timestaly, the saved upgraded starting time.
     /// </summary>
     public float time = 10f;
     public float timeadder =1f;
@@ -77,7 +77,7 @@ public class GameController : MonoBehaviour
     public float stagemax = 45f;
     public float stageplus =10f;
     private bool czyspawn = true;
-    private float time1;
+    private float timestaly;
     public float combotimer = 0.4f;
     public float combomnoznik = 1f;
     private bool czycombo = true;
@@ -91,7 +91,7 @@ public class GameController : MonoBehaviour
     private bool liczscore;
     private bool dzialaj;
     public bool Bonusss = true;
-    private float o;
+    private float countdown;
     /// <summary>
     /// Set to 1 when a mission is finished, then saved as "check".
     /// </summary>
@@ -114,7 +114,7 @@ public class GameController : MonoBehaviour
 
     //bonusy
     float bonuscheck;
-    float t;
+    float bonustype;
     float Sspawn;
     Vector3 xpos;
     // Use this for initialization
@@ -130,11 +130,11 @@ public class GameController : MonoBehaviour
         Mission();
         stagelimit = Random.Range(stagemin, stagemax);
         expa = 0;
-        time = time1;
+        time = timestaly;
         liczexp = true;
         // Countdown value; Poczatek lowers it once a second, and spawning, combo timing and time
         // loss start once it falls below 1 (Czaswdol at 0 or below).
-        o = 3f;
+        countdown = 3f;
         sound = gameObject.GetComponent<AudioSource>();
         freeztime = freeztimestaly;
         newspawnczas = newspawnczasstaly;
@@ -158,7 +158,7 @@ public class GameController : MonoBehaviour
 
     void Update()
     {
-        if (o < 1)
+        if (countdown < 1)
         {
             // The spawn and combo timers only run after the countdown.
             startspawnczas -= Time.deltaTime;
@@ -168,7 +168,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            odliczacText.text = string.Empty + o;
+            odliczacText.text = string.Empty + countdown;
         }
         if (combocounter >= 2)
         {
@@ -243,13 +243,13 @@ public class GameController : MonoBehaviour
     }
     public void Poczatek()
     {
-        o--;
+        countdown--;
         Groj();
     }
     //play sound at start
     public void Groj()
     {
-        if (o >=0)
+        if (countdown >=0)
         {
             czasstartowy.Play();
         }
@@ -355,7 +355,7 @@ public class GameController : MonoBehaviour
     }
     void TmTime()
     {
-        time1++;
+        timestaly++;
     }
     //wait to send data save and start next game
     IEnumerator Czekaj()
@@ -379,13 +379,13 @@ public class GameController : MonoBehaviour
         PlayerPrefs.SetFloat("exp",exp);
         PlayerPrefs.SetFloat("expa",expa);
         PlayerPrefs.SetFloat("stage",stage);
-        PlayerPrefs.SetFloat("czas",time1);
+        PlayerPrefs.SetFloat("czas",timestaly);
         PlayerPrefs.SetFloat("level",level);
         PlayerPrefs.SetFloat("potrzebnyexp",potrzebnyexp);
         PlayerPrefs.SetFloat("newspawnczasstaly",newspawnczasstaly);
         PlayerPrefs.SetFloat("combotimerstaly",combotimerstaly);
         PlayerPrefs.SetFloat("freeztime",freeztimestaly);
-        PlayerPrefs.SetFloat("Czas",time1);
+        PlayerPrefs.SetFloat("Czas",timestaly);
         PlayerPrefs.SetFloat("coins",coins);
         PlayerPrefs.SetFloat("check",check);
         PlayerPrefs.SetFloat("missionnumber",missionnumber);
@@ -417,7 +417,7 @@ public class GameController : MonoBehaviour
     private void Czaswdol()
     {
         // Time is only lost after the countdown has finished.
-        if (o <= 0)
+        if (countdown <= 0)
         {
          time--;
         }
@@ -460,8 +460,8 @@ public class GameController : MonoBehaviour
     }
     public void efekt()
     {
-     // t is 1 to 19; only 7 or 14 give a time bonus (2 of 19), all others a score bonus.
-     t = Random.Range(1,20);   
+     // bonustype is 1 to 19; only 7 or 14 give a time bonus (2 of 19), all others a score bonus.
+     bonustype = Random.Range(1,20);   
      // Values 1 to 9, one for each spot.
      Sspawn = Random.Range(1, 10);
      if (Sspawn == 1)
@@ -502,7 +502,7 @@ public class GameController : MonoBehaviour
          xpos = new Vector3(3, -3, 9);
         }
     //spawn select
-    if ((t == 7)||(t==14))
+    if ((bonustype == 7)||(bonustype==14))
         {
          Instantiate(BonusTime, xpos, transform.rotation);   
         }
@@ -682,7 +682,7 @@ public class GameController : MonoBehaviour
     //read stats
     void Stats()
     {
-        time1 = PlayerPrefs.GetFloat("czas",10f);
+        timestaly = PlayerPrefs.GetFloat("czas",10f);
         freeztimestaly = PlayerPrefs.GetFloat("freeztime",0.25f);
         newspawnczasstaly = PlayerPrefs.GetFloat("newspawnczasstaly",0.75f);
         combotimerstaly = PlayerPrefs.GetFloat("combotimerstaly",0.4f);
