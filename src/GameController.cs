@@ -293,11 +293,11 @@ public class GameController : MonoBehaviour
                     float b = (Random.Range(1,3));
                     if (b == 1)
                     {
-                        CmboTime();
+                        ComboTime();
                     }
                     else
                     {
-                        SpwnTime();
+                        SpawnTime();
                     }
                 }
                 else
@@ -305,17 +305,17 @@ public class GameController : MonoBehaviour
                     float d = (Random.Range(1,3));
                     if (d == 1)
                     {
-                        CmboTime();
+                        ComboTime();
                     }
                     else
                     {
-                        FrzTime();
+                        FreezeTime();
                     }
                 }
             }
     }
     //improve skills
-    void SpwnTime()
+    void SpawnTime()
     {
         // Each upgrade adds 0.01 up to a cap; at the cap the extra level gives one more second of
         // starting time.
@@ -326,10 +326,10 @@ public class GameController : MonoBehaviour
         else
         {
             newspawnczasstaly = 0.8f;
-            TmTime();
+            StartTime();
         }
     }
-    void FrzTime()
+    void FreezeTime()
     {
         if (freeztimestaly < 0.3f)
         {
@@ -338,10 +338,10 @@ public class GameController : MonoBehaviour
         else
         {
             freeztimestaly =0.3f;
-            TmTime();
+            StartTime();
         }
     }
-    void CmboTime()
+    void ComboTime()
     {
       if (combotimerstaly < 0.5f)
         {
@@ -350,10 +350,10 @@ public class GameController : MonoBehaviour
         else
         {
             combotimerstaly = 0.5f;
-            TmTime();
+            StartTime();
         }
     }
-    void TmTime()
+    void StartTime()
     {
         timestaly++;
     }
@@ -753,7 +753,7 @@ public class GameController : MonoBehaviour
         missionscore = 0;
         check = 1;
         StartCoroutine(CzekajPanie());
-        TmTime();
+        StartTime();
         StartCoroutine(CzekajPanie());
         Mission();
         StartCoroutine(CzekajPanie());
