@@ -286,12 +286,10 @@ public class GameController : MonoBehaviour
                 exp = exp-potrzebnyexp;
                 // The exp needed doubles each level, e.g. 420, 840, 1680.
                 potrzebnyexp = potrzebnyexp + potrzebnyexp;
-                // a, b and d are each 1 or 2, so a level adds combo, spawn or freeze time.
-                float a = (Random.Range(1,3));
-                if (a == 1)
+                // Each draw is 1 or 2, so a level adds combo, spawn or freeze time.
+                if (Random.Range(1,3) == 1)
                 {
-                    float b = (Random.Range(1,3));
-                    if (b == 1)
+                    if (Random.Range(1,3) == 1)
                     {
                         ComboTime();
                     }
@@ -302,8 +300,7 @@ public class GameController : MonoBehaviour
                 }
                 else
                 {
-                    float d = (Random.Range(1,3));
-                    if (d == 1)
+                    if (Random.Range(1,3) == 1)
                     {
                         ComboTime();
                     }
@@ -565,14 +562,13 @@ public class GameController : MonoBehaviour
         if (czyspawn == true)
         {
             czyspawn = false;
-            GameObject newspawn = GameObject.FindWithTag("Point");
             // Spawning speeds up each time, but never below freeztime.
             if (newspawnczas > freeztime)
             {
                 newspawnczas = newspawnczas-timedown;
             }
             // Only one "Point" target is removed per spawn, so a missed target is replaced.
-            DestroyObject(newspawn);
+            DestroyObject(GameObject.FindWithTag("Point"));
             StartCoroutine(Wait());
         }
     }
